@@ -39,6 +39,12 @@ public class SmallFastShark : MonoBehaviour {
 
     public bool IsLive;
 
+	/// <summary>
+	/// Added to GLOBALS.speed. The blue, hammerhead and big slow sharks share this script through
+	/// their classes and set their own value on their prefabs.
+	/// </summary>
+	public float speedBonus = 1.0f;
+
 	void Start()
 	{
 		// Each shark overwrites this on Start, so with several sharks alive, static callers reach
@@ -56,11 +62,11 @@ public class SmallFastShark : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update() {
-		// This object must also carry PlayerHelthDecrise. Its speed is GLOBALS.speed + 1, so it is
-		// one unit per second faster than a white shark that has not been hit.
+		// This object must also carry PlayerHelthDecrise. Its speed is GLOBALS.speed + speedBonus;
+		// at the default 1 it is one unit per second faster than a white shark that has not been hit.
 		if ( !gameObject.GetComponent<PlayerHelthDecrise>().sharkStop)
         {
-            transform.position = Vector3.MoveTowards(transform.position,target.position, (GLOBALS.speed + 1.0f) * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position,target.position, (GLOBALS.speed + speedBonus) * Time.deltaTime);
         }
 			
 		// The clamp runs after the move, so the shark stays in the depth band -1.6 to -1.4. For

@@ -540,7 +540,7 @@ public class UIManager : MonoBehaviour {
         GLOBALS.noOfFish = WaveManager.instance.WaveList[WaveManager.instance.WaveCounter - 1];
 
         GameManager.instance.DestroyWhiteShark();
-        PowerUpScript.instance.ListOfSharks.Clear();
+        PowerUpScript.instance.ListOfSharks123.Clear();
         WaveManager.instance.WaveCounter = 1;
     }
     /// <summary>
@@ -719,7 +719,8 @@ public class UIManager : MonoBehaviour {
         Time.timeScale = 1;
         saveMeKeyPenal.gameObject.SetActive(false);
         Invoke("GameOver", 0.05f);
-        issaveMeKeyUsed = true;
+        // The offer was declined, so a restart from game over is a fresh run.
+        issaveMeKeyUsed = false;
         Unlock();
     }
 }
