@@ -86,6 +86,9 @@ public abstract class GameTest : IDisposable
 		Tap("StartGame");
 	}
 
+	/// <summary>Stops the sentry gun, so that only the test's own shots hit.</summary>
+	protected static void StopSentry() { SentryGunScript.instance.StopAllCoroutines(); }
+
 	/// <summary>Puts a shark of the prefab at a point, as the spawner would.</summary>
 	protected static GameObject Spawn(GameObject prefab, float x, float y)
 	{
