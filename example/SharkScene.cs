@@ -62,7 +62,7 @@ public static class SharkScene
 		Obj("SentryMuzzle", sentry.SentryGunObj, 0, 0.6f, 0);
 		sentry.SentryFirePartical = Inactive(Obj("SentryFlash", sentry.SentryGunObj, 0, 0.8f, 0));
 
-		GameObject trap = Obj("SharkTrap", null, -7, -5, -1.5f);
+		GameObject trap = Obj("SharkTrap", null, -6, -3, -1.5f);
 		trap.AddComponent<BoxCollider>().size = new Vector3(3, 3, 1);
 		trap.GetComponent<BoxCollider>().isTrigger = true;
 		trap.AddComponent<DestroySharksTrigger>();

@@ -111,6 +111,7 @@ public class PlayTests : GameTest
 		Wait(35);
 		int alive = Tagged("BigSlowShark").Length;
 		Assert.Equal(10, alive + GLOBALS.Killed);
+		GLOBALS.bulletCounter = 0;
 		Tap("ElectricWaveBtn");
 		Wait(1);
 		Assert.Equal("Wave : 2", Text("Wave"));
@@ -149,8 +150,8 @@ public class PlayTests : GameTest
 		Play("FijiIslands");
 		StopSentry();
 		GameObject trap = Host.Find("SharkTrap");
-		GameObject blue = Spawn(GameManager.instance.blueShark_Prefab, -7, -5);
-		GameObject white = Spawn(GameManager.instance.WhiteSharkPrefab, -7, -5);
+		GameObject blue = Spawn(GameManager.instance.blueShark_Prefab, -6, -3);
+		GameObject white = Spawn(GameManager.instance.WhiteSharkPrefab, -6, -3);
 		Wait(1);
 		Assert.True(blue == null && white == null);
 		Assert.Equal(1, GLOBALS.Killed);

@@ -117,6 +117,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started) { b.started = true; Send(b, "Start", null); }
+			Physics();
 			if (tap.HasValue)
 			{
 				Input.mousePosition = tap.Value;
@@ -129,7 +130,6 @@ namespace UnityEngine
 				if (pressed.activeInHierarchy) pressed.SendMessage("OnMouseUpAsButton");
 				pressed = null;
 			}
-			Physics();
 			foreach (MonoBehaviour b in Behaviours()) if (b.started) Send(b, "Update", null);
 			foreach (Timer t in invokes.ToArray())
 			{
