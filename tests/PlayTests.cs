@@ -15,6 +15,7 @@ public class PlayTests : GameTest
 		Boot(("FijiIslandScore", 20), ("CubanShoreScore", 20), ("CaribbeanWatersScore", 20));
 		Play(map);
 		Assert.Equal(background, Find<SpriteRenderer>("Background").sprite.name);
+		Assert.All(Sharks().Where(s => !s.CompareTag("WhiteShark")), s => Assert.True(System.Math.Abs(s.transform.position.x) > 10.5f || System.Math.Abs(s.transform.position.y) > 9.5f));
 		GameObject white = GameManager.instance.WhiteSharkClone;
 		if (kinds.Contains("WhiteShark"))
 			Assert.Contains(white.transform.position, GameManager.instance.TargetList.Select(t => t.position));

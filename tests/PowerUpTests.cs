@@ -67,6 +67,7 @@ public class PowerUpTests : GameTest
 		Tap(button);
 		Assert.Equal(cost - 1, GLOBALS.Points);
 		Assert.False(Shown("MinusCoin(Clone)"));
+		Assert.False(GameManager.instance.isGranadeActive);
 		GLOBALS.Points = 100;
 		Tap(button);
 		Assert.Equal(100 - cost, GLOBALS.Points);
