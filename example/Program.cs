@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-	const string Help = "commands: tap NAME | touch X Y | esc | wait SECONDS | show | adevent EVENT | online | offline | quit";
+	const string Help = "commands: tap NAME | touch X Y | esc | wait SECONDS | show | quit";
 
 	static readonly string[] SeaTags = { "BlueShark", "HammerdShark", "SmallFastShark", "BigSlowShark", "WhiteShark", "Barrel", "Box" };
 
@@ -33,9 +33,6 @@ public static class Program
 				case "esc": Host.PressKey(KeyCode.Escape); break;
 				case "wait": Host.Advance(Number(w[1])); break;
 				case "show": Show(); break;
-				case "adevent": AppLovin.ReportEvent(w[1]); Host.Step(); break;
-				case "online": Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; break;
-				case "offline": Application.internetReachability = NetworkReachability.NotReachable; break;
 				case "quit": PlayerPrefs.Save(); return 0;
 				default: Console.WriteLine(Help); break;
 			}

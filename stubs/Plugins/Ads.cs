@@ -1,7 +1,7 @@
 // Stand-ins for the ad SDKs (AppLovin, Chartboost, Vungle). Ads are not rebuilt: no ad ever loads
 // here. Each call is only recorded in Calls, and Vungle never has an advert. The AppLovin SDK reports
-// its events by message to the listener object; here only ReportEvent (a test or the example's
-// "adevent" command standing in for the SDK) sends one. Written for this project.
+// its events by message to the listener object; here only a test's own call to ReportEvent sends
+// one. Written for this project.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -9,7 +9,7 @@ namespace UnityEngine
 	/// <summary>An orthographic camera looking down +z; the screen is Host.ScreenWidth x Host.ScreenHeight pixels.</summary>
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 10f;
+		const float orthographicSize = 10f;
 
 		public static Camera main
 		{
@@ -85,12 +85,11 @@ namespace UnityEngine
 		public float radius = 0.5f;
 	}
 
-	/// <summary>No gravity: AddForce gives a velocity (force x 0.02 s / mass) that moves the object each frame.</summary>
+	/// <summary>No gravity, mass 1: AddForce gives a velocity (force x 0.02 s) that moves the object each frame.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
-		public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+		public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
 	}
 
 	public class ParticleEmitter : Component

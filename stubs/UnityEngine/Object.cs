@@ -49,8 +49,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
 		public static void Destroy(Object obj, float t) { if (obj) Host.ScheduleDestroy(obj, t); }
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object
