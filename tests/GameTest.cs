@@ -65,6 +65,14 @@ public abstract class GameTest : IDisposable
 
 	protected static void Wait(float seconds) { Host.Advance(seconds); }
 
+	/// <summary>Runs frames until the named object is on screen, for at most that many seconds.</summary>
+	protected static GameObject WaitFor(string name, float seconds)
+	{
+		for (int i = 0; i < seconds * 60 && !Shown(name); i++) Host.Step();
+		Assert.True(Shown(name), name + " never came");
+		return Host.Find(name);
+	}
+
 	protected static bool Shown(string name) { return Host.Find(name) != null; }
 
 	protected static string Text(string name) { return Host.Find(name).GetComponent<tk2dTextMesh>().text; }

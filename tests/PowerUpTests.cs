@@ -4,20 +4,13 @@ using Xunit;
 
 public class PowerUpTests : GameTest
 {
-	static GameObject WaitFor(string name)
-	{
-		for (int i = 0; i < 60 * 15 && !Shown(name); i++) Host.Step();
-		Assert.True(Shown(name), name + " never came");
-		return Host.Find(name);
-	}
-
 	[Fact]
 	public void AShotBarrelBlowsUpTheSharksAndBoxesNearIt()
 	{
 		Boot();
 		Play("FijiIslands");
 		StopSentry();
-		GameObject barrel = WaitFor("Barrel(Clone)");
+		GameObject barrel = WaitFor("Barrel(Clone)", 15);
 		Vector3 away = (barrel.transform.position - Host.Find("Boat").transform.position).normalized;
 		GameObject shark = Spawn(GameManager.instance.blueShark_Prefab, barrel.transform.position.x + away.x * 2, barrel.transform.position.y + away.y * 2);
 		GameObject box = Object.Instantiate(PowerUpScript.instance.BoxPrefab, barrel.transform.position + new Vector3(-away.y * 2, away.x * 2, 0), Quaternion.identity) as GameObject;
@@ -27,7 +20,7 @@ public class PowerUpTests : GameTest
 		Assert.True(box == null);
 		Assert.True(shark == null || shark.GetComponent<Animator>().GetBool("IsDie"));
 		Assert.True(Shown("Explosion(Clone)"));
-		GameObject next = WaitFor("Barrel(Clone)");
+		GameObject next = WaitFor("Barrel(Clone)", 15);
 		Wait(14);
 		Assert.True(next == null);
 	}
@@ -38,7 +31,7 @@ public class PowerUpTests : GameTest
 		Boot(("CubanShoreScore", 20));
 		Play("CaribbeanWaters");
 		GLOBALS.playerHealth = 100000;
-		WaitFor("Box(Clone)");
+		WaitFor("Box(Clone)", 15);
 		Tap("BackButton");
 		Host.Step();
 		Assert.Empty(Tagged("Box"));
@@ -74,7 +67,7 @@ public class PowerUpTests : GameTest
 		Assert.Equal("-" + cost, Text("MinusCoin(Clone)"));
 		Wait(1);
 		Assert.False(Shown("MinusCoin(Clone)"));
-		GameObject shark = WaitFor("BigSlowShark(Clone)");
+		GameObject shark = WaitFor("BigSlowShark(Clone)", 15);
 		Tap("BigSlowShark(Clone)");
 		Assert.True(Shown(grenade));
 		Assert.False(GameManager.instance.isGranadeActive);

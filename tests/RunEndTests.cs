@@ -4,13 +4,6 @@ using Xunit;
 
 public class RunEndTests : GameTest
 {
-	/// <summary>Lets the sharks reach the boat and bite until the game is over.</summary>
-	static void LoseTheRun()
-	{
-		for (int i = 0; i < 300 && !Shown("GameOverPanel"); i++) Wait(1);
-		Assert.True(Shown("GameOverPanel"));
-	}
-
 	[Fact]
 	public void SharksBiteTheBoatUntilTheGameIsOver()
 	{
@@ -22,7 +15,7 @@ public class RunEndTests : GameTest
 		Assert.True(GLOBALS.playerHealth < 100);
 		Assert.True(GLOBALS.hit > 0);
 		Assert.True(Host.Find("HealthBar").transform.localScale.x < 4);
-		LoseTheRun();
+		WaitFor("GameOverPanel", 300);
 		Assert.False(Shown("SaveMePanel"));
 		Assert.Equal("Score : " + GLOBALS.score, Text("GameOverScore"));
 		Assert.Equal(GLOBALS.Points, OnDisk("Coins"));
@@ -72,7 +65,7 @@ public class RunEndTests : GameTest
 		Boot(("Heart", 2));
 		GameManager.instance.GetHeart();
 		Play("DvilsEye");
-		LoseTheRun();
+		WaitFor("GameOverPanel", 300);
 		GLOBALS.HeartCounter = 0;
 		Tap("RestartButton");
 		Assert.True(Shown("GamePlayPanel"));
