@@ -61,7 +61,7 @@ public static class Program
 		}
 		Console.WriteLine("background: " + Host.Find("Background").GetComponent<SpriteRenderer>().sprite.name);
 		foreach (GameObject g in Host.SceneObjects.Where(g => g.activeInHierarchy && SeaTags.Contains(g.tag)))
-			Console.WriteLine("  " + g.name + " at " + g.transform.position + (g.GetComponent<PlayerHelthDecrise>().sharkStop ? " at the boat" : ""));
+			Console.WriteLine("  " + g.name + " at " + g.transform.position + (g.GetComponent<PlayerHelthDecrise>()?.sharkStop == true ? " at the boat" : ""));
 		Console.WriteLine("sounds: " + string.Join(", ", Host.SceneObjects.Select(g => g.GetComponent<AudioSource>()).Where(a => a != null && a.isPlaying).Select(a => a.name + " " + a.transform.position)));
 	}
 

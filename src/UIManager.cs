@@ -567,6 +567,7 @@ public class UIManager : MonoBehaviour {
         Time.timeScale = 1;
         GameManager.instance.isGameOver = false;
         GameManager.instance.isGameStart = true;
+        GLOBALS.ShootingInGame = true;
         // After a save-me, globals are not reset, so score, wave and wave list carry on from where
         // the run ended.
         if(!issaveMeKeyUsed)

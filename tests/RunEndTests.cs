@@ -1,3 +1,4 @@
+using System.Linq;
 using ChartboostSDK;
 using UnityEngine;
 using Xunit;
@@ -35,6 +36,7 @@ public class RunEndTests : GameTest
 	{
 		Boot();
 		Play("FijiIslands");
+		StopSentry();
 		Wait(3);
 		GLOBALS.isCBRewardedVideoAvailable = true;
 		GLOBALS.playerHealth = 0;
@@ -51,7 +53,7 @@ public class RunEndTests : GameTest
 		Assert.Equal(wave, WaveManager.instance.WaveCounter);
 		Assert.Equal(4, Host.Find("HealthBar").transform.localScale.x);
 		Wait(3);
-		Assert.NotEmpty(Sharks());
+		ShootASharkDead();
 		GLOBALS.playerHealth = 0;
 		Wait(1);
 		Tap("SaveMeClose");
@@ -65,6 +67,7 @@ public class RunEndTests : GameTest
 		Boot(("Heart", 2));
 		GameManager.instance.GetHeart();
 		Play("DvilsEye");
+		StopSentry();
 		WaitFor("GameOverPanel", 300);
 		GLOBALS.HeartCounter = 0;
 		Tap("RestartButton");
@@ -75,13 +78,24 @@ public class RunEndTests : GameTest
 		Assert.Equal(100, GLOBALS.playerHealth);
 		Assert.Equal(2, GLOBALS.HeartCounter);
 		Wait(5);
-		Assert.NotEmpty(Sharks());
+		ShootASharkDead();
 		GLOBALS.score = 5;
 		Tap("PauseButton");
 		Tap("PauseRestartButton");
 		Assert.Equal(0, GLOBALS.score);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Shown("PausePanel"));
+	}
+
+	/// <summary>Taps a shark other than the white one: the shot costs a bullet and kills it.</summary>
+	static void ShootASharkDead()
+	{
+		GameObject shark = Sharks().First(s => !s.CompareTag("WhiteShark"));
+		int bullets = GLOBALS.bulletCounter;
+		Host.Touch(shark.transform.position);
+		Assert.Equal(bullets - 1, GLOBALS.bulletCounter);
+		Wait(1.5f);
+		Assert.True(shark == null);
 	}
 
 	[Fact]

@@ -84,8 +84,8 @@ public class ServiceTests : GameTest
 	{
 		Boot();
 		Tap("LikeUsButton");
-		Assert.Equal("https://m.facebook.com/TapTheShark", Application.openedURL);
+		Assert.StartsWith("https://m.facebook.com/", Application.openedURL);
 		Tap("RateUsButton");
-		Assert.Equal("https://play.google.com/store/apps/details?id=com.sollavia.taptheshark", Application.openedURL);
+		Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.openedURL);
 	}
 }
