@@ -174,6 +174,14 @@ if(GameManager.instance.isGameOver){
 		}
 
 	}
+	// A shark or box that swims out of the trigger is no longer near the barrel.
+	void OnTriggerExit(Collider Col){
+		firstList.Remove(Col.gameObject);
+		SecandList.Remove(Col.gameObject);
+		TheirdList.Remove(Col.gameObject);
+		FourthList.Remove(Col.gameObject);
+		Box_List.Remove(Col.gameObject);
+	}
 	public void BombPartical () {
 
 		Vector3 sharkPos=transform.position;

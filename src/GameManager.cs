@@ -251,8 +251,8 @@ public class GameManager : MonoBehaviour {
 				}
 				else
 				{
-				StartCoroutine("SpawnHammerdShark");
 					SpawnPositionsForHammer.Clear();
+				StartCoroutine("SpawnHammerdShark");
 				}
 
 		}

@@ -190,12 +190,12 @@ public class SmallFastShark : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Setting isAlreadyHit stops later trigger hits from scoring again. The delay of 0.8 s lets
-    /// the die animation play before removal.
+    /// Setting isAlreadyHit stops later hits, blasts and waves from killing and scoring again. The
+    /// delay of 0.8 s lets the die animation play before removal.
     /// </summary>
     public void Die()
     {
-             
+            if (isAlreadyHit) return;
             screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
             offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
             GLOBALS.Points += 1;

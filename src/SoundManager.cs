@@ -77,12 +77,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void MainMenuStopSound()
     {
-		// Stop calls are gated too, so once sound is off, a track already playing is not stopped
-		// here.
-		if(isSoundOn)
-		{
-            mainMenuSoundRef.Stop();
-		}
+		mainMenuSoundRef.Stop();
     }
 	
 	public void LevelSelectionPlaySound()
@@ -99,10 +94,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void LevelSelectionStopSound()
     {
-		if(isSoundOn)
-		{
-            levelSelectionSoundRef.Stop();
-		}
+		levelSelectionSoundRef.Stop();
     }
 	
 	public void LevelCompletedPlaySound()
@@ -116,10 +108,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void LevelCompletedStopSound()
     {
-		if(isSoundOn)
-		{
-            levelCompletedSoundRef.Stop();
-		}
+		levelCompletedSoundRef.Stop();
     }
 	
 	public void GameOverPlaySound()
@@ -133,10 +122,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void GameOverStopSound()
     {
-		if(isSoundOn)
-		{
-            GameOverSoundRef.Stop();
-		}
+		GameOverSoundRef.Stop();
     }
 	
 	public void GamePlayPanelPlaySound()
@@ -152,18 +138,12 @@ public class SoundManager : MonoBehaviour
 	
 	public void GamePlayPanelStopSound()
 	{
-		if(isSoundOn)
-		{
-            gamePlaySoundRef.Stop();
-		}
+		gamePlaySoundRef.Stop();
     }
 	
 	public void GamePausePanelStopSound()
     {
-		if(isSoundOn)
-		{
-            gamePlaySoundRef.Pause();
-		}
+		gamePlaySoundRef.Pause();
     }
 	
 	public void InstructionPanelPlaySound()
@@ -177,10 +157,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void InstructionPanelStopSound()
     {
-		if(isSoundOn)
-		{
-            instructionPanelSoundRef.Stop();
-		}
+		instructionPanelSoundRef.Stop();
     }
 	
 	public void GunFirePlaySound()

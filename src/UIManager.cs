@@ -201,7 +201,8 @@ public class UIManager : MonoBehaviour {
         EarnCoinMsg.gameObject.SetActive(true); 
         // This calls the method by name, so renaming HideErnCoinText breaks it without a compile
         // error. Invoke uses scaled time, so the hide waits while Time.timeScale is 0. An earlier
-        // pending hide is not cancelled, so a newer message can vanish before its full 5 seconds.
+        // pending hide is cancelled, so each message stays its full 5 seconds.
+        CancelInvoke("HideErnCoinText");
         Invoke("HideErnCoinText",5.0f);
     }
     // HideEarnCoin text
@@ -486,10 +487,9 @@ public class UIManager : MonoBehaviour {
     {
         if (fijiIslandsBool)
         {
-            // The comparison uses the cached GLOBALS best, refreshed by Unlock, not a fresh
-            // PlayerPrefs read. Only the first selected map in this order is saved, and Devils Eye
-            // has no stored best.
-            if (GLOBALS.FijiIslandScore <= GLOBALS.score)
+            // The comparison reads the stored best back from PlayerPrefs. Only the first selected
+            // map in this order is saved, and Devils Eye has no stored best.
+            if (PlayerPrefs.GetInt("FijiIslandScore") <= GLOBALS.score)
             {
                 PlayerPrefs.SetInt("FijiIslandScore", GLOBALS.score);
                 PlayerPrefs.Save();
@@ -497,7 +497,7 @@ public class UIManager : MonoBehaviour {
         }
         else if (cubanshoreBool)
         {
-            if (GLOBALS.CubanShoreScore <= GLOBALS.score)
+            if (PlayerPrefs.GetInt("CubanShoreScore") <= GLOBALS.score)
             {
                 PlayerPrefs.SetInt("CubanShoreScore", GLOBALS.score);
                 PlayerPrefs.Save();
@@ -505,7 +505,7 @@ public class UIManager : MonoBehaviour {
         }
         else if (caribbeanWatersBool)
         {
-            if (GLOBALS.CaribbeanWatersScore <= GLOBALS.score)
+            if (PlayerPrefs.GetInt("CaribbeanWatersScore") <= GLOBALS.score)
             {
                 PlayerPrefs.SetInt("CaribbeanWatersScore", GLOBALS.score);
                 PlayerPrefs.Save();
@@ -513,7 +513,7 @@ public class UIManager : MonoBehaviour {
         }
         else if (irelandCliffsBool)
         {
-            if (GLOBALS.IrelandCliffsScore <= GLOBALS.score)
+            if (PlayerPrefs.GetInt("IrelandCliffsScore") <= GLOBALS.score)
             {
                 PlayerPrefs.SetInt("IrelandCliffsScore", GLOBALS.score);
                 PlayerPrefs.Save();
@@ -678,7 +678,8 @@ public class UIManager : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             QuitPanel.gameObject.SetActive(true);
-            // This freezes play behind the quit prompt. QuitGameNo restores the time scale to 1.
+            // This freezes play behind the quit prompt. QuitGameNo restores the time scale to 1
+            // unless the pause menu or save-me offer is still open.
             Time.timeScale = 0;
         }
         CheckForLevelUnlockMsg();
@@ -693,7 +694,7 @@ public class UIManager : MonoBehaviour {
     private void QuitGameNo()
     {
         QuitPanel.SetActive(false);
-        Time.timeScale = 1;
+        Time.timeScale = (PausePanel.activeSelf || saveMeKeyPenal.activeSelf) ? 0 : 1;
     }
     /// <summary>
     /// Saves me new life.

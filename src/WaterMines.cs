@@ -54,8 +54,8 @@ public class WaterMines : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-        // Any collider sets off the blast. Only the four tagged shark kinds are killed by it.
-        BombPartical();
+        // Any collider sets off the blast, once. Only the four tagged shark kinds are killed by it.
+        if (!pEmitter) BombPartical();
 		if (other.gameObject.CompareTag ("BlueShark"))
         {
             other.GetComponent<Sharks>().Die();
@@ -81,8 +81,7 @@ public class WaterMines : MonoBehaviour {
        
         SoundManager.instance.BombBlastPlaySound();
 		turnOnEmitter = true;
-        // The mine lives 0.5 s after the blast, so further triggers in that time spawn more
-        // effects.
+        // The mine lives 0.5 s after the blast; sharks entering in that time are killed too.
         Invoke("DestroyMines",0.5f);
 	}
     private void DestroyMines()

@@ -767,13 +767,13 @@ public class WeaponManager : MonoBehaviour
 
 
 	/// <summary>
-	/// The message hides 4 seconds after each call. Calls are not cancelled, so an earlier pending
-	/// hide can close a newer message before its own 4 seconds are up.
+	/// The message hides 4 seconds after the last call: an earlier pending hide is cancelled.
 	/// </summary>
 	public void ShowWarningCoinText(string Msg)
 	{
 		notEnoughCoin.text = Msg.ToString ();
 		notEnoughCoin.gameObject.SetActive (true);
+		CancelInvoke ("HideWarningCoinText");
 		Invoke ("HideWarningCoinText", 4.0f);
 
 	}

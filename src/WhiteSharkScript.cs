@@ -58,11 +58,13 @@ public class WhiteSharkScript : MonoBehaviour
 
         if (sharkHit)
         {
-            if (SharkHitCounter == 4)
+            // Two hits in one frame can take the counter past 4.
+            if (SharkHitCounter >= 4)
             {
-                // Clearing isDie makes the points, coins and timed destroy run once, even though
-                // Update keeps reaching this branch for the 0.6 s before removal.
-                if (isDie)
+                // Clearing isDie, and the die animation once set, make the points, coins and timed
+                // destroy run once, even though Update and later hits keep reaching this branch
+                // for the 0.6 s before removal.
+                if (isDie && !anim.GetBool("DieShark"))
                 {
                     anim.SetBool("DieShark", true);
                     GLOBALS.Points += 8;
@@ -111,8 +113,8 @@ public class WhiteSharkScript : MonoBehaviour
 
     /// <summary>
     /// After 5 s the shark stops fleeing and the waypoint advances 0, 1, 2, 3, then wraps to 0. On
-    /// Ireland Cliffs the index is then forced to 2. Each hit starts its own run of this, so hits
-    /// at 0 s and 3 s end fleeing at 5 s and advance the index twice.
+    /// Ireland Cliffs the index is then forced to 2. Each hit stops the run before it and starts
+    /// its own, so hits at 0 s and 3 s end fleeing at 8 s and advance the index once.
     /// </summary>
     public IEnumerator ChangeTarget()
     {
@@ -156,6 +158,7 @@ public class WhiteSharkScript : MonoBehaviour
         {
             GameObject blood = Instantiate(BloodPrefab, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
             blood.transform.parent = this.transform;
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();
@@ -170,6 +173,7 @@ public class WhiteSharkScript : MonoBehaviour
         {
             GameObject blood = Instantiate(BloodPrefab, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
             blood.transform.parent = this.transform;
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();
@@ -185,6 +189,7 @@ public class WhiteSharkScript : MonoBehaviour
         {
             GameObject blood = Instantiate(BloodPrefab, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
             blood.transform.parent = this.transform;
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();
@@ -195,6 +200,7 @@ public class WhiteSharkScript : MonoBehaviour
         {
             GameObject blood = Instantiate(BloodPrefab, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
             blood.transform.parent = this.transform;
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();
@@ -205,6 +211,7 @@ public class WhiteSharkScript : MonoBehaviour
         // Caliber bullets are not destroyed here, unlike plain bullets.
         if (Col.gameObject.CompareTag("Bullet_Callibar"))
         {
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();
@@ -217,6 +224,7 @@ public class WhiteSharkScript : MonoBehaviour
 
         if (Col.gameObject.CompareTag("Bullet"))
         {
+            StopCoroutine("ChangeTarget");
             StartCoroutine("ChangeTarget");
             SharkHitCounter++;
             ScoreManager.instance.UpdateScore();

@@ -87,6 +87,15 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void SoundOffStopsTheMenuMusicWhenAGameStarts()
+	{
+		Boot();
+		Tap("SoundOnButton");
+		Play("DvilsEye");
+		Assert.False(Find<AudioSource>("mainMenuSoundRef").isPlaying);
+	}
+
+	[Fact]
 	public void HomeBuildsTheSceneAgainAndKeepsTheStatics()
 	{
 		Boot();

@@ -103,6 +103,41 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void TwoHitsInOneFrameKillTheWhiteSharkOnce()
+	{
+		Boot();
+		Play("FijiIslands");
+		StopSentry();
+		GameObject white = GameManager.instance.WhiteSharkClone;
+		white.GetComponent<WhiteSharkScript>().SharkHitCounter = 3;
+		for (int i = 0; i < 3; i++)
+		{
+			Object.Instantiate(GameManager.instance.DefaultBullet, white.transform.position, Quaternion.identity);
+			if (i > 0) Wait(0.1f);
+		}
+		Wait(1);
+		Assert.True(white == null);
+		Assert.Equal(208, GLOBALS.Points);
+	}
+
+	[Fact]
+	public void HammerheadsComeInTurnedForTheirEdge()
+	{
+		Boot();
+		Play("FijiIslands");
+		StopSentry();
+		GLOBALS.playerHealth = 100000;
+		System.Collections.Generic.List<GameObject> seen = new System.Collections.Generic.List<GameObject>();
+		for (int i = 0; i < 20 * 60; i++, Host.Step())
+			foreach (GameObject h in Tagged("HammerdShark").Except(seen).ToArray())
+			{
+				seen.Add(h);
+				Assert.True(System.Math.Abs(h.transform.rotation.w) < 0.01f, "hammerhead " + seen.Count + " came in unturned");
+			}
+		Assert.True(seen.Count > 2);
+	}
+
+	[Fact]
 	public void KillingTheWaveStartsTheNextOne()
 	{
 		Boot();

@@ -14,11 +14,16 @@ public class PowerUpTests : GameTest
 		Vector3 away = (barrel.transform.position - Host.Find("Boat").transform.position).normalized;
 		GameObject shark = Spawn(GameManager.instance.blueShark_Prefab, barrel.transform.position.x + away.x * 2, barrel.transform.position.y + away.y * 2);
 		GameObject box = Object.Instantiate(PowerUpScript.instance.BoxPrefab, barrel.transform.position + new Vector3(-away.y * 2, away.x * 2, 0), Quaternion.identity) as GameObject;
+		// A shark that swam through the barrel and on is out of the blast.
+		GameObject passer = Spawn(GameManager.instance.blueShark_Prefab, barrel.transform.position.x, barrel.transform.position.y);
+		Host.Step();
+		passer.transform.position = new Vector3(barrel.transform.position.x > 0 ? -8 : 8, -8, -1.5f);
 		Tap("Barrel(Clone)");
 		Wait(1);
 		Assert.True(barrel == null);
 		Assert.True(box == null);
 		Assert.True(shark == null || shark.GetComponent<Animator>().GetBool("IsDie"));
+		Assert.False(passer.GetComponent<Animator>().GetBool("IsDie"));
 		Assert.True(Shown("Explosion(Clone)"));
 		GameObject next = WaitFor("Barrel(Clone)", 15);
 		Wait(14);
@@ -73,6 +78,21 @@ public class PowerUpTests : GameTest
 		Assert.False(GameManager.instance.isGranadeActive);
 		Wait(1);
 		Assert.True(shark == null || shark.GetComponent<Animator>().GetBool("IsDie"));
+	}
+
+	[Fact]
+	public void AGrenadeOnASharkAlreadyShotPaysNoSecondCoin()
+	{
+		Boot();
+		Play("DvilsEye");
+		StopSentry();
+		GameObject shark = WaitFor("BigSlowShark(Clone)", 15);
+		Tap("GranadeBtn");
+		Tap("BigSlowShark(Clone)");
+		Wait(1.5f);
+		Assert.True(shark == null);
+		Assert.Equal(200 - 5 + 1, GLOBALS.Points);
+		Assert.Equal(1, GLOBALS.Killed);
 	}
 
 	[Fact]

@@ -87,6 +87,19 @@ public class RunEndTests : GameTest
 		Assert.False(Shown("PausePanel"));
 	}
 
+	[Fact]
+	public void ALowerRunAfterARestartKeepsTheMapsBest()
+	{
+		Boot(("CalibarGunUnlock", 1), ("ChemicalGrenadeUnlock", 1), ("WaterMinesUnlock", 1), ("CubanShoreUnlock", 1));
+		Play("FijiIslands");
+		GLOBALS.score = 8;
+		Tap("PauseButton");
+		Tap("PauseRestartButton");
+		GLOBALS.score = 3;
+		Tap("PauseButton");
+		Assert.Equal(8, OnDisk("FijiIslandScore"));
+	}
+
 	/// <summary>Taps a shark other than the white one: the shot costs a bullet and kills it.</summary>
 	static void ShootASharkDead()
 	{
@@ -111,6 +124,9 @@ public class RunEndTests : GameTest
 		Assert.True(GLOBALS.isShowBanner);
 		Wait(10);
 		Assert.Equal(sharks, Sharks().Length);
+		Host.PressKey(KeyCode.Escape);
+		Tap("QuitNo");
+		Assert.Equal(0, Time.timeScale);
 		Tap("ResumeButton");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(GLOBALS.isShowBanner);

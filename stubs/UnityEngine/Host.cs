@@ -20,7 +20,7 @@ namespace UnityEngine
 		internal static readonly List<Timer> invokes = new List<Timer>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
-		static HashSet<long> overlaps = new HashSet<long>();
+		static Dictionary<long, Collider[]> overlaps = new Dictionary<long, Collider[]>();
 		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
 		internal static bool loading, reloadPending, quit;
 		internal static double time;
@@ -194,7 +194,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Moves rigidbodies, then sends OnTriggerEnter to both objects of each pair of enabled
-		/// colliders that starts to overlap, where at least one of the two has a Rigidbody.</summary>
+		/// colliders that starts to overlap, where at least one of the two has a Rigidbody, and
+		/// OnTriggerExit to both of a pair, still enabled, that stops overlapping.</summary>
 		static void Physics()
 		{
 			foreach (GameObject g in objects.ToArray())
@@ -203,7 +204,7 @@ namespace UnityEngine
 				if (rb != null && g.activeInHierarchy) g.transform.position = g.transform.position + rb.velocity * Time.deltaTime;
 			}
 			Collider[] all = Colliders().ToArray();
-			HashSet<long> now = new HashSet<long>();
+			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
 			List<Collider[]> entered = new List<Collider[]>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
@@ -211,14 +212,20 @@ namespace UnityEngine
 					Collider a = all[i], b = all[j];
 					if (a.go == b.go || (a.go.rigidbody == null && b.go.rigidbody == null) || !Overlap(a, b)) continue;
 					long key = Math.Min(a.id, b.id) * 100000000L + Math.Max(a.id, b.id);
-					now.Add(key);
-					if (!overlaps.Contains(key)) entered.Add(new[] { a, b });
+					now[key] = new[] { a, b };
+					if (!overlaps.ContainsKey(key)) entered.Add(now[key]);
 				}
+			Collider[][] exited = overlaps.Where(o => !now.ContainsKey(o.Key) && all.Contains(o.Value[0]) && all.Contains(o.Value[1])).Select(o => o.Value).ToArray();
 			overlaps = now;
 			foreach (Collider[] p in entered)
 			{
 				if (!p[0].Dead && !p[1].Dead) p[0].go.SendMessage("OnTriggerEnter", p[1]);
 				if (!p[0].Dead && !p[1].Dead) p[1].go.SendMessage("OnTriggerEnter", p[0]);
+			}
+			foreach (Collider[] p in exited)
+			{
+				p[0].go.SendMessage("OnTriggerExit", p[1]);
+				p[1].go.SendMessage("OnTriggerExit", p[0]);
 			}
 		}
 

@@ -146,6 +146,9 @@ namespace UnityEngine
 		/// <summary>Calls the named method after t seconds of scaled time.</summary>
 		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time }); }
 
+		/// <summary>Cancels the pending calls of that name on this behaviour.</summary>
+		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(t => t.owner == (object)this && t.method == methodName); }
+
 		/// <summary>Runs the named method at once up to its first yield.</summary>
 		public Coroutine StartCoroutine(string methodName)
 		{
