@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour {
 
 								GameObject G1=Instantiate (blueShark_Prefab, SpawnPositions [PositionIndex], transform.rotation) as GameObject;
 								blueSharkList.Add(G1);
-								PowerUpScript.instance.ListOfSharks123.Add(G1);
+								PowerUpScript.instance.ListOfSharks.Add(G1);
 								DestroyList.Add(G1);
 								
 								GLOBALS.counter ++;
@@ -227,7 +227,7 @@ public class GameManager : MonoBehaviour {
 							if(hammerdSharksBool){
 								GameObject H1=  Instantiate (HammerdSharkPrefab,SpawnPositionsForHammer [PositionIndex], Quaternion.identity) as GameObject;
 							hammerdSharkList.Add(H1);
-								PowerUpScript.instance.ListOfSharks123.Add(H1);
+								PowerUpScript.instance.ListOfSharks.Add(H1);
 								DestroyList.Add(H1);
 
 								if (PositionIndex == 0) {
@@ -307,7 +307,7 @@ public class GameManager : MonoBehaviour {
 						
 						GameObject SF1=Instantiate (smallFastSharkPrefab, SpawnPositionsForSmallFastShark [PositionIndex], transform.rotation) as GameObject;
 						smallFastSharkList.Add(SF1);
-						PowerUpScript.instance.ListOfSharks123.Add(SF1);
+						PowerUpScript.instance.ListOfSharks.Add(SF1);
 						DestroyList.Add(SF1);
 						
 						GLOBALS.counter ++;
@@ -381,7 +381,7 @@ public class GameManager : MonoBehaviour {
 						
 						GameObject BS1=Instantiate (bigSlowSharkPrefab, SpawnPositionsForBigSlowShark [PositionIndex], transform.rotation) as GameObject;
 						bigSlowSharkList.Add(BS1);
-						PowerUpScript.instance.ListOfSharks123.Add(BS1);
+						PowerUpScript.instance.ListOfSharks.Add(BS1);
 						DestroyList.Add(BS1);
 						
 						
@@ -553,7 +553,7 @@ public class GameManager : MonoBehaviour {
 		
 
 		WhiteSharkClone = Instantiate (WhiteSharkPrefab,TargetList [GLOBALS.counterForTarget].position,Quaternion.identity) as GameObject;
-		PowerUpScript.instance.ListOfSharks123.Add (WhiteSharkClone);
+		PowerUpScript.instance.ListOfSharks.Add (WhiteSharkClone);
 
        
     }

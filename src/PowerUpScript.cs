@@ -12,7 +12,7 @@ public class PowerUpScript : MonoBehaviour {
 	/// <summary>
 	/// Every shark GameManager spawns; UIManager.ResatGlobals clears it.
 	/// </summary>
-	public List<GameObject> ListOfSharks123 = new List<GameObject>();
+	public List<GameObject> ListOfSharks = new List<GameObject>();
 
 	/// <summary>
 	/// The "-N" coin label shown when a power-up takes coins.

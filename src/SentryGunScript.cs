@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The boat's sentry gun. Every two seconds of play it has the first live shark in
-/// PowerUpScript.ListOfSharks123 Fire at itself, which aims the gun and costs a bullet.
+/// PowerUpScript.ListOfSharks Fire at itself, which aims the gun and costs a bullet.
 /// </summary>
 public class SentryGunScript : MonoBehaviour {
 
@@ -27,7 +27,7 @@ public class SentryGunScript : MonoBehaviour {
 	IEnumerator SentryFire () {
 		while (true) {
 			yield return new WaitForSeconds(2f);
-			List<GameObject> sharks = PowerUpScript.instance.ListOfSharks123;
+			List<GameObject> sharks = PowerUpScript.instance.ListOfSharks;
 			sharks.RemoveAll(shark => shark == null);
 			if (GameManager.instance.isGameStart && GLOBALS.ShootingInGame && GLOBALS.bulletCounter > 0 && sharks.Count > 0) {
 				sharks[0].SendMessage("Fire");

@@ -540,7 +540,7 @@ public class UIManager : MonoBehaviour {
         GLOBALS.noOfFish = WaveManager.instance.WaveList[WaveManager.instance.WaveCounter - 1];
 
         GameManager.instance.DestroyWhiteShark();
-        PowerUpScript.instance.ListOfSharks123.Clear();
+        PowerUpScript.instance.ListOfSharks.Clear();
         WaveManager.instance.WaveCounter = 1;
     }
     /// <summary>

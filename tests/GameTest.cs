@@ -101,7 +101,7 @@ public abstract class GameTest : IDisposable
 	protected static GameObject Spawn(GameObject prefab, float x, float y)
 	{
 		GameObject shark = UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, -1.5f), Quaternion.identity) as GameObject;
-		PowerUpScript.instance.ListOfSharks123.Add(shark);
+		PowerUpScript.instance.ListOfSharks.Add(shark);
 		return shark;
 	}
 }
