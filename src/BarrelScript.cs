@@ -18,10 +18,10 @@ public class BarrelScript : MonoBehaviour {
 	public GameObject bulletClone1;
 	public GameObject bulletClone2;
 	public Transform target;
-	public List<GameObject> firstList = new List<GameObject>();
-	public List<GameObject> SecandList = new List<GameObject>();
-	public List<GameObject> TheirdList = new List<GameObject>();
-	public List<GameObject> FourthList = new List<GameObject>();
+	public List<GameObject> blueSharkList = new List<GameObject>();
+	public List<GameObject> hammerdSharkList = new List<GameObject>();
+	public List<GameObject> smallFastSharkList = new List<GameObject>();
+	public List<GameObject> bigSlowSharkList = new List<GameObject>();
 	public List<GameObject> Box_List = new List<GameObject>();
 
 	public static bool turnOnEmitter =false;
@@ -125,16 +125,16 @@ if(GameManager.instance.isGameOver){
 	}
 	void OnTriggerEnter(Collider Col){
 		if(Col.gameObject.CompareTag("BlueShark")){
-			firstList.Add(Col.gameObject);
+			blueSharkList.Add(Col.gameObject);
 		}
 		if(Col.gameObject.CompareTag("HammerdShark")){
-			SecandList.Add(Col.gameObject);
+			hammerdSharkList.Add(Col.gameObject);
 		}
 		if(Col.gameObject.CompareTag("SmallFastShark")){
-			TheirdList.Add(Col.gameObject);
+			smallFastSharkList.Add(Col.gameObject);
 		}
 		if(Col.gameObject.CompareTag("BigSlowShark")){
-			FourthList.Add(Col.gameObject);
+			bigSlowSharkList.Add(Col.gameObject);
 		}
 		if(Col.gameObject.CompareTag("Box")){
 			Box_List.Add(Col.gameObject);
@@ -176,10 +176,10 @@ if(GameManager.instance.isGameOver){
 	}
 	// A shark or box that swims out of the trigger is no longer near the barrel.
 	void OnTriggerExit(Collider Col){
-		firstList.Remove(Col.gameObject);
-		SecandList.Remove(Col.gameObject);
-		TheirdList.Remove(Col.gameObject);
-		FourthList.Remove(Col.gameObject);
+		blueSharkList.Remove(Col.gameObject);
+		hammerdSharkList.Remove(Col.gameObject);
+		smallFastSharkList.Remove(Col.gameObject);
+		bigSlowSharkList.Remove(Col.gameObject);
 		Box_List.Remove(Col.gameObject);
 	}
 	public void BombPartical () {
@@ -209,36 +209,36 @@ if(GameManager.instance.isGameOver){
 	void KillSharks () {
 
 
-				for (int i=0;i<firstList.Count;i++){
+				for (int i=0;i<blueSharkList.Count;i++){
 		           // Objects already destroyed count as false here and are skipped.
-		           if(firstList[i] ){
-						firstList[i].GetComponent<Sharks>().Die();
+		           if(blueSharkList[i] ){
+						blueSharkList[i].GetComponent<Sharks>().Die();
 
 					}
 			      }
 				// Each list is cleared after use, so a second call kills nothing twice.
-				firstList.Clear();
-				for (int i=0;i<SecandList.Count;i++){
-		           if(SecandList[i] ){
+				blueSharkList.Clear();
+				for (int i=0;i<hammerdSharkList.Count;i++){
+		           if(hammerdSharkList[i] ){
 
-						SecandList[i].GetComponent<HammerdShark>().Die();
+						hammerdSharkList[i].GetComponent<HammerdShark>().Die();
 					}
 			       }
-				SecandList.Clear();
-				for (int i=0;i<TheirdList.Count;i++){
-		           if(TheirdList[i] ){
+				hammerdSharkList.Clear();
+				for (int i=0;i<smallFastSharkList.Count;i++){
+		           if(smallFastSharkList[i] ){
 
-						TheirdList[i].GetComponent<SmallFastShark>().Die();
+						smallFastSharkList[i].GetComponent<SmallFastShark>().Die();
 					}
 			       }
-				TheirdList.Clear();
-				for (int i=0;i<FourthList.Count;i++){
-		           if(FourthList[i] ){
+				smallFastSharkList.Clear();
+				for (int i=0;i<bigSlowSharkList.Count;i++){
+		           if(bigSlowSharkList[i] ){
 
-						FourthList[i].GetComponent<BigSlowShark>().Die();
+						bigSlowSharkList[i].GetComponent<BigSlowShark>().Die();
 					}
 			     }
-				FourthList.Clear();
+				bigSlowSharkList.Clear();
 		for (int i=0;i<Box_List.Count;i++){
 			if(Box_List[i] ){
 				
