@@ -5,10 +5,6 @@ public class CBAdManager : MonoBehaviour
 {
 	public static CBAdManager instance;
 	
-	public CBAdManager() : base()
-	{
-	}
-	
 	private void  Start()
 	{
 		// The instance is set only here, so other scripts must not use it before Start runs.

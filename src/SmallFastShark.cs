@@ -267,7 +267,7 @@ public class SmallFastShark : MonoBehaviour {
 			// The blast effect appears only when the grenade launcher is equipped.
 			if (GLOBALS.equipGrenadLounchers)
             {
-                GameObject impactEffect = Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
+                Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity);
             }
 			
 			GameObject blood = Instantiate(BloodPrefab, Col.gameObject.transform.position, Quaternion.identity) as GameObject;

@@ -197,7 +197,7 @@ public class UIManager : MonoBehaviour {
     /// <param name="Msg">Message.</param>
     public void ShowErnCoinText(string Msg) // Show Text
     {
-        EarnCoinMsg.text = Msg.ToString();
+        EarnCoinMsg.text = Msg;
         EarnCoinMsg.gameObject.SetActive(true); 
         // This calls the method by name, so renaming HideErnCoinText breaks it without a compile
         // error. Invoke uses scaled time, so the hide waits while Time.timeScale is 0. An earlier

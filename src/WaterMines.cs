@@ -34,7 +34,7 @@ public class WaterMines : MonoBehaviour {
    	void oncollider()
 	{
 		
-		((SphereCollider)transform.gameObject.GetComponent<SphereCollider> ()).enabled = true;
+		transform.gameObject.GetComponent<SphereCollider> ().enabled = true;
 	}
 	public void BoomScript()
 	{

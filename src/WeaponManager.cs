@@ -209,7 +209,7 @@ public class WeaponManager : MonoBehaviour
 	/// </summary>
 	public void PreviewWeapon(tk2dUIItem Image)
 	{
-		string str = Image.transform.gameObject.name.ToString();
+		string str = Image.transform.gameObject.name;
 
 		if (str == "PreviewDefaultRifle")
 		{
@@ -279,7 +279,7 @@ public class WeaponManager : MonoBehaviour
 	/// </summary>
 	public void BuyWeapon(tk2dUIItem Weapon)
 	{
-		string str = Weapon.transform.gameObject.name.ToString();
+		string str = Weapon.transform.gameObject.name;
 		// Harpon and the default grenade have no ownership check here, so a tap always equips
 		// them.
 		if (str == "BuyHarpon")
@@ -771,7 +771,7 @@ public class WeaponManager : MonoBehaviour
 	/// </summary>
 	public void ShowWarningCoinText(string Msg)
 	{
-		notEnoughCoin.text = Msg.ToString ();
+		notEnoughCoin.text = Msg;
 		notEnoughCoin.gameObject.SetActive (true);
 		CancelInvoke ("HideWarningCoinText");
 		Invoke ("HideWarningCoinText", 4.0f);

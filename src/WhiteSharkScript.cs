@@ -165,7 +165,7 @@ public class WhiteSharkScript : MonoBehaviour
             isDie = true;
 
 
-            GameObject impactEffect = Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity);
             Destroy(Col.gameObject);
         }
 
@@ -179,7 +179,7 @@ public class WhiteSharkScript : MonoBehaviour
             ScoreManager.instance.UpdateScore();
             isDie = true;
 
-            GameObject impactEffect = Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(GameManager.instance.BlastGranade, Col.gameObject.transform.position, Quaternion.identity);
             Destroy(Col.gameObject);
         }
 
