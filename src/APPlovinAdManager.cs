@@ -7,7 +7,7 @@ using UnityEngine;
 public class APPlovinAdManager : MonoBehaviour {
 	public static APPlovinAdManager instance;
 	public static NetworkReachability internetReachability;
-	bool setTrue;
+	bool isRewardReady;
 
 	void Awake() {
 		AppLovin.InitializeSdk();
@@ -29,7 +29,7 @@ public class APPlovinAdManager : MonoBehaviour {
 			if (string.Equals (ev, "LOADEDINTER")) {
 
 				// Reset only after a reward, so one load grants at most one reward.
-				setTrue = true;
+				isRewardReady = true;
 
 			}
 		}
@@ -44,7 +44,7 @@ public class APPlovinAdManager : MonoBehaviour {
 			
 			Debug.Log("video Compled");
 					
-			if(setTrue){
+			if(isRewardReady){
 				
 				// Reads the stored count first, so hearts in memory but not yet saved are replaced
 				// by the saved value before adding two.
@@ -55,7 +55,7 @@ public class APPlovinAdManager : MonoBehaviour {
 				GLOBALS.HeartCounter=GLOBALS.TempHeart;
 				PlayerPrefs.SetInt("Heart",GLOBALS.HeartCounter);
 				PlayerPrefs.Save();
-				setTrue=false;
+				isRewardReady=false;
 				}
 		}
 	}

@@ -73,10 +73,10 @@ if(GameManager.instance.isGameOver){
 		
 		bulletClone = Instantiate(GameManager.instance.BulletPrefab, GameManager.instance.GunFirePosition.position, GameManager.instance.GunFirePosition.rotation) as GameObject;
 		
-		Vector3 lFront = transform.position - bulletClone.transform.position;
+		Vector3 direction = transform.position - bulletClone.transform.position;
 		
 		// Pushes the bullet with force 800 from the muzzle toward this barrel.
-		bulletClone.rigidbody.AddForce (lFront.normalized * 800);
+		bulletClone.rigidbody.AddForce (direction.normalized * 800);
 		if(bulletClone) {
 			
 			FishHunter.instance.FirePartical.gameObject.SetActive(true);
@@ -184,8 +184,8 @@ if(GameManager.instance.isGameOver){
 	}
 	public void BombPartical () {
 
-		Vector3 sharkPos=transform.position;
-		pEmitter = Instantiate(BlastParticlePrefab,new Vector3(sharkPos.x, sharkPos.y, -1),Quaternion.identity) as ParticleEmitter;
+		Vector3 barrelPos=transform.position;
+		pEmitter = Instantiate(BlastParticlePrefab,new Vector3(barrelPos.x, barrelPos.y, -1),Quaternion.identity) as ParticleEmitter;
 		SoundManager.instance.BombBlastPlaySound();
 
 		pEmitter.transform.Rotate(new Vector3(90,-180,0));

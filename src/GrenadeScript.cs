@@ -97,11 +97,11 @@ public class GrenadeScript : MonoBehaviour
 	public void BombPartical ()
 	{
 
-		Vector3 a = transform.position;
+		Vector3 grenadePos = transform.position;
 		
 		// The blast is placed at z -1 at the grenade's position and turned to face the camera
 		// plane.
-		pEmitter = Instantiate(bombParticalPrefab ,new Vector3 ( a.x, a.y, -1f),Quaternion.identity)  as ParticleEmitter;
+		pEmitter = Instantiate(bombParticalPrefab ,new Vector3 ( grenadePos.x, grenadePos.y, -1f),Quaternion.identity)  as ParticleEmitter;
 		pEmitter.transform.Rotate(new Vector3(90,-180,0));
 		SoundManager.instance.BombBlastPlaySound ();
 		turnOnEmitter  = true;

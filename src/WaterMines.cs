@@ -75,8 +75,8 @@ public class WaterMines : MonoBehaviour {
     }
 	public void BombPartical()
 	{
-		Vector3 temp = transform.position;
-		pEmitter = Instantiate (bombParticalPrefab, new Vector3 (temp.x, temp.y, -1), Quaternion.identity) as ParticleEmitter;
+		Vector3 minePos = transform.position;
+		pEmitter = Instantiate (bombParticalPrefab, new Vector3 (minePos.x, minePos.y, -1), Quaternion.identity) as ParticleEmitter;
 		pEmitter.transform.Rotate (new Vector3 (90f, -180f, 0));
        
         SoundManager.instance.BombBlastPlaySound();
