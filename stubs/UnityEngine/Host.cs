@@ -161,7 +161,7 @@ namespace UnityEngine
 						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && !c.destroyed) yield return (MonoBehaviour)c;
 		}
 
-		static IEnumerable<Collider> Colliders()
+		static Collider[] Colliders()
 		{
 			return objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToArray();
 		}
@@ -203,7 +203,7 @@ namespace UnityEngine
 				Rigidbody rb = g.GetComponent<Rigidbody>();
 				if (rb != null && g.activeInHierarchy) g.transform.position = g.transform.position + rb.velocity * Time.deltaTime;
 			}
-			Collider[] all = Colliders().ToArray();
+			Collider[] all = Colliders();
 			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
 			List<Collider[]> entered = new List<Collider[]>();
 			for (int i = 0; i < all.Length; i++)
